@@ -493,6 +493,7 @@ public class JControlledCar : JCar
 		}
 	}
 	IEnumerator waitforalert(){
+		alertimage.gameObject.SetActive(true);
 		yield return new WaitForSeconds(3f);
 		alertimage.gameObject.SetActive(false);
 		

@@ -196,11 +196,11 @@ public class Levelcomplete : MonoBehaviour
 		_totalSecs=JControlledCar.timeseconds;
 		if(_totalSecs>100&&_totalSecs<=180){
 			draw2Stars=true;
-			levelscore=JControlledCar.totalzombieskilled*100+(JControlledCar.totalzombieskilled*50);
+			levelscore=JControlledCar.totalzombieskilled*100+(JControlledCar.totalzombieskilled*100);
 		}
 		else if(_totalSecs>180) {
 			draw1Stars=true;
-			levelscore=JControlledCar.totalzombieskilled*100+(JControlledCar.totalzombieskilled*100);
+			levelscore=JControlledCar.totalzombieskilled*100+(JControlledCar.totalzombieskilled*50);
 		}
 		else if(_totalSecs<=100) {
 			draw3Stars=true;
@@ -243,7 +243,7 @@ public class Levelcomplete : MonoBehaviour
 	void nextcall()
 	{
 		nextlevel++;
-		gunselection.cameFromLevelCompeter=true;
+		selectedBikeData.cameFromLevelCompeter=true;
 		Loading.levelName="Levelselection";
 		Application.LoadLevel("Loading");
 

@@ -264,6 +264,10 @@ public class menu : MonoBehaviour
 						PlayerPrefs.SetString (gameEnum.Gun6unlocked, "false");  
 				}
 
+				if (! PlayerPrefs.HasKey (gameEnum.gplusclicked)) {
+						PlayerPrefs.SetString (gameEnum.gplusclicked, "false");  
+				}
+
 		    //---------------Check if levels unlocked is unlocked----------------
 				if (! PlayerPrefs.HasKey (gameEnum.LevelsUnlocked)) {
 						PlayerPrefs.SetInt (gameEnum.LevelsUnlocked, 1);  

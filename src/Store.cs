@@ -32,7 +32,7 @@ public class Store : MonoBehaviour {
 	
 	void Start () 
 	{
-		checkLocks();
+		GoogleIAB.purchaseFailedEvent += purchaseFailedEvent;
 		string publicKey = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
 		
 		title = GameObject.Find("title").guiTexture;
@@ -66,6 +66,7 @@ public class Store : MonoBehaviour {
 		lockTex3 = GameObject.Find("lock3").guiTexture;
 		buttoncalculations(lockTex3.pixelInset.width ,lockTex3.pixelInset.height, 1280, 720);
 		lockTex3.pixelInset = new Rect(0f,0f, Screen.width / ydashval,Screen.width / zval);
+		checkLocks();
 		
 		iTween.FadeFrom(storetitle.gameObject, iTween.Hash("alpha", 0, "time", 1, "delay", 0.2, "easetype", "easeincubic"));
 		iTween.FadeTo(title.gameObject, iTween.Hash("alpha", 1, "time", 1, "delay", 0.2, "easetype", "easeincubic"));
@@ -163,6 +164,10 @@ public class Store : MonoBehaviour {
 	void purchaseFailedEvent(string error)
 	{
 		GoogleIAB.queryInventory(skus);
+	}
+	void OnDestroy()
+	{
+		GoogleIAB.purchaseFailedEvent -= purchaseFailedEvent;
 	}
 
 	void xfun(float buttonwidth, float buttonheight)

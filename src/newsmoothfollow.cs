@@ -92,7 +92,7 @@ public class newsmoothfollow : MonoBehaviour
 				playerpos = GameObject.Find ("Playerpos");			
 				// A null selection falls back to "vehicle6". The name must match a prefab under
 				// Resources, or Instantiate gets null.
-				selectedtruck=gunselection.selectedgun;				
+				selectedtruck=selectedBikeData.selectedbike;				
 
 				if(selectedtruck==null)
 				selectedtruck="vehicle6";

@@ -300,8 +300,12 @@ public class zombiehit : MonoBehaviour {
 			ParticleEmitter part = (ParticleEmitter)Instantiate (bloodeffect, transform.position, Quaternion.identity);
 			part.emit = true;
 			
-			// Here the death check runs before the increment, so the hit that reaches j only kills
-			// on a later trigger.
+			if (i != j) {
+				i=i+5;
+				animat.Play ("zombi_hit reaction2");
+				
+				
+			}
 			if (j <= i && bullethit == false) {
 				bullethit = true;
 				animat.Stop ();
@@ -310,12 +314,6 @@ public class zombiehit : MonoBehaviour {
 				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+JControlledCar.zombieskilled);
 				JControlledCar.zombieskilled++;
 				JControlledCar.totalzombieskilled++;
-				
-				
-			}
-			if (i != j) {
-				i=i+5;
-				animat.Play ("zombi_hit reaction2");
 				
 				
 			}
