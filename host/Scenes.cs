@@ -233,9 +233,9 @@ public static class Scenes
 		select.Bikes = bikes;
 		select.increase = 4;
 		select.next = new GUIStyle();
-		select.next.normal.background = Blank("next");
+		select.next.normal.background = Blank("nextarrow");
 		select.prev = new GUIStyle();
-		select.prev.normal.background = Blank("prev");
+		select.prev.normal.background = Blank("prevarrow");
 		select.prev1 = new GUIStyle();
 	}
 

@@ -205,7 +205,7 @@ namespace UnityEngine
 		static bool Drive(Rigidbody rb, List<WheelCollider> wheels, float dt)
 		{
 			Transform body = rb.transform;
-			float force = 0, brake = 0, steer = 0, front = -1e9f, back = 1e9f, lift = 0;
+			float force = 0, brake = 0, steer = 0, front = -1e9f, back = 1e9f, lift = -1e9f;
 			int grounded = 0, steered = 0;
 			foreach (WheelCollider w in wheels)
 			{
