@@ -273,7 +273,7 @@ public static class Scenes
 		ai.anim = anim;
 		ai.waypoint = new Transform[1];
 		Status status = Add<Status>(z);
-		status.deadbody = new[] { (GameObject)Resources.assets["deadbody"] };
+		status.deadbody = new[] { (GameObject)Resources.assets["deadbody"], (GameObject)Resources.assets["deadbody"] };
 		GameObject part = Box("Root", new Vector3(0, 1, 0), new Vector3(1.2f, 2.2f, 1.2f), false, z);
 		Add<Hit_Body>(part).RootObject = z;
 		return z;
@@ -341,7 +341,7 @@ public static class Scenes
 		mover.waypoints = new[] { Obj("obstaclewp1", new Vector3(5, 1, 20)).transform, Obj("obstaclewp2", new Vector3(-5, 1, 20)).transform };
 		mover.loop = true;
 		loopTrackCs loop = Add<loopTrackCs>(Obj("looptrack", Vector3.zero));
-		loop.loopTrack = Obj("track1", Vector3.zero);
+		loop.loopTrack = Obj("track1", new Vector3(0, 0, -430));
 		loop.loopTrack1 = Obj("track2", Vector3.zero);
 		loop.car = cam.transform;
 		JSpawnGhosts ghosts = Add<JSpawnGhosts>(Obj("ghosts", Vector3.zero));

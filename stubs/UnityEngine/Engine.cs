@@ -97,7 +97,11 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName { get; internal set; }
 		public static int loadedLevel { get { return Array.IndexOf(Runtime.SceneNames, loadedLevelName); } }
-		public static void LoadLevel(string name) { Runtime.pendingLevel = name; }
+		public static void LoadLevel(string name)
+		{
+			if (Array.IndexOf(Runtime.SceneNames, name) < 0) Debug.Log("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
+			else Runtime.pendingLevel = name;
+		}
 		public static void LoadLevel(int index) { Runtime.pendingLevel = Runtime.SceneNames[index]; }
 		public static float GetStreamProgressForLevel(string name) { return 1; }
 	}
