@@ -331,6 +331,7 @@ public static class Scenes
 		Obj("Parachute", new Vector3(0, 2, 0), chute);
 		Obj("female", Vector3.zero, chute);
 		GameObject enemy = Box("enemyvehicle", new Vector3(0, 0, 66), new Vector3(2, 2, 4));
+		enemy.GetComponent<BoxCollider>().center = new Vector3(0, 1, 0);
 		Add<Rigidbody>(enemy).isKinematic = true;
 		Add<Aivehicledestroy>(enemy).point = Obj("point", new Vector3(0, 3, 0), enemy);
 		Obj("chassis", new Vector3(0, 1, 0), enemy);

@@ -43,11 +43,11 @@ public abstract class Play
 		for (float t = 0; t < seconds && !condition(); t += 0.1f) Do("wait 0.1");
 	}
 
-	/// <summary>Drives a level through, firing at each stop until the car drives on.</summary>
-	protected void PlayThrough()
+	/// <summary>Drives a level on until the condition holds (by default, until it ends), firing at each stop.</summary>
+	protected void PlayThrough(Func<bool> done = null)
 	{
 		string level = Scene;
-		for (int i = 0; i < 600 && Scene == level; i++)
-			Do(JControlledCar.stopvehicle ? "tap fire" : "wait 0.2");
+		for (int i = 0; i < 600 && Scene == level && (done == null || !done()); i++)
+			Do(JControlledCar.stopvehicle ? "tap fire" : "wait 0.1");
 	}
 }

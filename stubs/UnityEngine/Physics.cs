@@ -260,9 +260,8 @@ namespace UnityEngine
 			if (c.IsSphere)
 			{
 				float b = Vector3.Dot(o, dir), q = o.sqrMagnitude - h.x * h.x, disc = b * b - q;
-				if (disc < 0) return false;
+				if (disc < 0 || q < 0) return false;
 				d = -b - (float)Math.Sqrt(disc);
-				if (d < 0) d = -b + (float)Math.Sqrt(disc);
 				return d >= 0;
 			}
 			float near = float.MinValue, far = float.MaxValue;
@@ -274,9 +273,8 @@ namespace UnityEngine
 				near = Math.Max(near, Math.Min(t1, t2));
 				far = Math.Min(far, Math.Max(t1, t2));
 			}
-			if (near > far || far < 0) return false;
-			d = Math.Max(0, near);
-			return true;
+			d = near;
+			return near <= far && near >= 0;
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hit) { return Cast(ray, out hit, float.MaxValue, null); }
