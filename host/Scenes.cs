@@ -344,7 +344,6 @@ public static class Scenes
 		loopTrackCs loop = Add<loopTrackCs>(Obj("looptrack", Vector3.zero));
 		loop.loopTrack = Obj("track1", new Vector3(0, 0, -430));
 		loop.loopTrack1 = Obj("track2", Vector3.zero);
-		loop.car = cam.transform;
 		JSpawnGhosts ghosts = Add<JSpawnGhosts>(Obj("ghosts", Vector3.zero));
 		GameObject ghost = Obj("ghostcar", Vector3.zero);
 		Add<Rigidbody>(ghost).isKinematic = true;

@@ -12,7 +12,8 @@ public class MenuTests : Play
 		Assert.Equal(1, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
 		Assert.Equal("false", PlayerPrefs.GetString(gameEnum.gplusclicked));
 		Assert.Equal("false", PlayerPrefs.GetString(gameEnum.Gun2unlocked));
-		Do("wait 3.5");
+		Do("wait 3.5", "tap 640 700", "wait 1.2");
+		Assert.Equal("Menu", Scene);
 		Assert.Equal(0.1f, Find("tap").transform.position.x, 2);
 		Assert.Equal(64, Find("tap").guiTexture.GetScreenRect().width, 0);
 		Do("tap tap", "wait 1.2");
