@@ -43,7 +43,7 @@ public class KitTests : Play
 		for (int i = 0; i < 30; i++, z = Car.transform.position.z)
 		{
 			Do("wait 0.03");
-			jump = Mathf.Max(jump, Car.transform.position.z - z);
+			jump = System.Math.Max(jump, Car.transform.position.z - z);
 		}
 		Assert.True(jump > 4);
 	}

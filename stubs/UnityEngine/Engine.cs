@@ -24,13 +24,12 @@ namespace UnityEngine
 		public static int height = 720;
 	}
 
-	public enum KeyCode { None, Space, Escape, Return, PageUp, PageDown, G, T, R }
+	public enum KeyCode { None, Space }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
 	}
@@ -70,23 +69,12 @@ namespace UnityEngine
 			touchList.Clear();
 		}
 
-		static string KeyName(KeyCode key)
-		{
-			switch (key)
-			{
-				case KeyCode.PageUp: return "page up";
-				case KeyCode.PageDown: return "page down";
-				case KeyCode.Return: return "return";
-				default: return key.ToString().ToLowerInvariant();
-			}
-		}
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
 		public static bool GetMouseButton(int button) { return button == 0 && (held || down); }
 		public static bool GetKeyDown(string name) { return keysDown.Contains(name.ToLowerInvariant()); }
-		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(KeyName(key)); }
 		public static bool GetKey(string name) { return keysHeld.Contains(name.ToLowerInvariant()); }
-		public static bool GetKey(KeyCode key) { return GetKey(KeyName(key)); }
+		public static bool GetKey(KeyCode key) { return GetKey(key.ToString()); }
 		public static float GetAxis(string name) { float v; return axes.TryGetValue(name, out v) ? v : 0; }
 		public static Touch[] touches { get { return touchList.ToArray(); } }
 		public static int touchCount { get { return touchList.Count; } }
@@ -150,7 +138,6 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
-		public static void DeleteAll() { values = new Dictionary<string, object>(); if (File.Exists(file)) File.Delete(file); }
 		public static IDictionary<string, object> All { get { return Values; } }
 	}
 

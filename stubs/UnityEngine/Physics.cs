@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Impulse }
 
 	public class Rigidbody : Component
 	{
@@ -15,13 +15,7 @@ namespace UnityEngine
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
-			switch (mode)
-			{
-				case ForceMode.Force: velocity += force / mass * Time.fixedDeltaTime; break;
-				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-				case ForceMode.Impulse: velocity += force / mass; break;
-				default: velocity += force; break;
-			}
+			velocity += mode == ForceMode.Impulse ? force / mass : force / mass * Time.fixedDeltaTime;
 		}
 		public void AddExplosionForce(float force, Vector3 position, float radius)
 		{
@@ -89,7 +83,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider;
-		public Vector3 relativeVelocity;
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
 		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
@@ -185,9 +178,8 @@ namespace UnityEngine
 					}
 					else
 					{
-						Vector3 va = a.attachedRigidbody ? a.attachedRigidbody.velocity : Vector3.zero, vb = b.attachedRigidbody ? b.attachedRigidbody.velocity : Vector3.zero;
-						Deliver(a, "OnCollisionEnter", new Collision { collider = b, relativeVelocity = vb - va });
-						Deliver(b, "OnCollisionEnter", new Collision { collider = a, relativeVelocity = va - vb });
+						Deliver(a, "OnCollisionEnter", new Collision { collider = b });
+						Deliver(b, "OnCollisionEnter", new Collision { collider = a });
 					}
 				}
 			foreach (Tuple<Collider, Collider> key in touching)
