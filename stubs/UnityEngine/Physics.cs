@@ -144,6 +144,7 @@ namespace UnityEngine
 
 		internal static void Simulate(float dt)
 		{
+			List<Collider> all = Colliders();
 			foreach (GameObject go in Runtime.objects.ToArray())
 			{
 				Rigidbody rb = go.activeInHierarchy ? go.GetComponent<Rigidbody>() : null;
@@ -151,7 +152,7 @@ namespace UnityEngine
 				List<WheelCollider> wheels = new List<WheelCollider>();
 				foreach (WheelCollider w in go.GetComponentsInChildren<WheelCollider>())
 					if (w.enabled && w.gameObject.activeInHierarchy) wheels.Add(w);
-				if (wheels.Count == 0 || !Drive(rb, wheels, dt))
+				if (wheels.Count == 0 || !Drive(rb, wheels, dt, all))
 				{
 					if (rb.useGravity) rb.velocity += gravity * dt;
 					if (rb.angularVelocity.sqrMagnitude > 0)
@@ -159,7 +160,6 @@ namespace UnityEngine
 				}
 				rb.transform.position += rb.velocity * dt;
 			}
-			List<Collider> all = Colliders();
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
@@ -194,7 +194,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>A body on wheels: driven and braked along its heading, turned by the steered wheels, held on the ground.</summary>
-		static bool Drive(Rigidbody rb, List<WheelCollider> wheels, float dt)
+		static bool Drive(Rigidbody rb, List<WheelCollider> wheels, float dt, List<Collider> all)
 		{
 			Transform body = rb.transform;
 			float force = 0, brake = 0, steer = 0, front = -1e9f, back = 1e9f, lift = -1e9f;
@@ -206,7 +206,7 @@ namespace UnityEngine
 				front = Math.Max(front, z);
 				back = Math.Min(back, z);
 				if (w.steerAngle != 0) { steer += w.steerAngle; steered++; }
-				if (!Cast(new Ray(w.transform.position, -Vector3.up), out hit, w.radius + w.suspensionDistance, rb)) continue;
+				if (!Cast(new Ray(w.transform.position, -Vector3.up), out hit, w.radius + w.suspensionDistance, rb, all)) continue;
 				grounded++;
 				force += w.motorTorque / w.radius;
 				brake += w.brakeTorque / w.radius;
@@ -232,10 +232,10 @@ namespace UnityEngine
 			return true;
 		}
 
-		static bool Cast(Ray ray, out RaycastHit best, float maxDistance, Rigidbody ignore)
+		static bool Cast(Ray ray, out RaycastHit best, float maxDistance, Rigidbody ignore, List<Collider> colliders)
 		{
 			best = new RaycastHit { distance = float.MaxValue };
-			foreach (Collider c in Colliders())
+			foreach (Collider c in colliders)
 			{
 				if (ignore != null && (c.isTrigger || c.attachedRigidbody == ignore)) continue;
 				float d;
@@ -269,9 +269,9 @@ namespace UnityEngine
 			return near <= far && near >= 0;
 		}
 
-		public static bool Raycast(Ray ray, out RaycastHit hit) { return Cast(ray, out hit, float.MaxValue, null); }
-		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { return Cast(ray, out hit, distance, null); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { return Cast(new Ray(origin, direction), out hit, distance, null); }
+		public static bool Raycast(Ray ray, out RaycastHit hit) { return Cast(ray, out hit, float.MaxValue, null, Colliders()); }
+		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { return Cast(ray, out hit, distance, null, Colliders()); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { return Cast(new Ray(origin, direction), out hit, distance, null, Colliders()); }
 	}
 
 	public class Camera : Behaviour
