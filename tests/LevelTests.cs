@@ -154,7 +154,7 @@ public class LevelTests : Play
 		Do("wait 8");
 		Assert.True(JControlledCar.health < 98);
 		Assert.NotNull(Find("hurteffect"));
-		Until(() => Scene != "level2", 150);
+		Until(() => Scene != "level2", 30);
 		Assert.Equal("Levelfail", Scene);
 		Assert.Equal(0, JControlledCar.health);
 	}

@@ -11,7 +11,9 @@ namespace UnityEngine
 		internal static long fixedSteps;
 		internal static bool inFixedStep;
 		static float frameDelta;
-		public static float time { get; internal set; }
+		/// <summary>The clock, summed in double so that it does not fall behind the fixed steps.</summary>
+		internal static double clock;
+		public static float time { get { return (float)clock; } }
 		public static float deltaTime { get { return inFixedStep ? fixedDeltaTime * timeScale : frameDelta; } internal set { frameDelta = value; } }
 		public static float fixedTime { get { return (float)(fixedSteps / 50.0); } }
 		public static float fixedDeltaTime { get { return 0.02f; } }
