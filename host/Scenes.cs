@@ -203,6 +203,7 @@ public static class Scenes
 	{
 		Tex("menubg", 0, 0);
 		Texs("BG2,0.3,0.5 promiseapp,0.3,0.7 title,0.4,0.85 bribevia,0.05,0.9 copyright,0.7,0.9 mgames,0.2,0.95 mute,0.4,0.95 fb,0.6,0.95 home,0.8,0.95");
+		Add<mute>(GameObject.Find("mute"));
 		Add<settings>(Obj("settings", Vector3.zero));
 	}
 
@@ -296,6 +297,7 @@ public static class Scenes
 		pause.pixelInset = new Rect(0, 0, 1280, 720);
 		Add<pausescreen>(pause.gameObject);
 		foreach (string b in new[] { "retry", "mute", "quit", "mgames", "resume" }) Tex(b, 0, 0, pause.gameObject);
+		Add<mute>(pause.transform.Find("mute").gameObject);
 		GUITexture alert = Tex("Alertimage", 0.3, 0.6);
 		alert.pixelInset = new Rect(0, 0, 320, 90);
 		Add<_boost>(alert.gameObject);

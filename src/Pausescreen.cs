@@ -108,7 +108,6 @@ public class pausescreen : MonoBehaviour
 								AudioListener.volume = 0;
 						}
 				}
-				//m-audio not working
 				if (audioBtn.GetScreenRect ().Contains (position)) {
 				}
 		}

@@ -231,4 +231,20 @@ public class LevelTests : Play
 		Do("tap playarea/pause", "wait 0.1", "tap quit");
 		Assert.Equal("Menu", Scene);
 	}
+
+	[Fact]
+	public void MuteTogglesTheSoundInSettingsAndKeepsItOffAfterThePauseScreen()
+	{
+		Start("settings");
+		Do("wait 3", "tap mute");
+		Assert.Equal(0, AudioListener.volume);
+		Do("tap mute");
+		Assert.Equal(1, AudioListener.volume);
+		Start("level2");
+		Do("wait 1", "tap playarea/pause", "tap mute", "tap resume");
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0, AudioListener.volume);
+		Do("tap playarea/pause", "wait 0.1", "tap retry");
+		Assert.Equal(0, AudioListener.volume);
+	}
 }
