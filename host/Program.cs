@@ -151,14 +151,28 @@ public static class Host
 				Frames(1);
 				break;
 			case "dump": Flush(); Print(Dump()); break;
+			case "look": Look(string.Join(" ", w, 1, w.Length - 1)); break;
 			default: Emit("unknown command: " + w[0]); break;
 		}
+	}
+
+	static string Vec(Vector3 v) { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", v.x, v.y, v.z); }
+
+	/// <summary>Where an active object of the 3D world stands, how it is turned and, with a body, how it moves.</summary>
+	static void Look(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		if (go == null) { Emit("nothing called " + name + " is on the screen"); return; }
+		string line = name + " at " + Vec(go.transform.position) + " turned " + Vec(go.transform.eulerAngles);
+		if (go.rigidbody != null) line += " moving " + Vec(go.rigidbody.velocity);
+		Flush();
+		Print(line);
 	}
 
 	public static string Dump()
 	{
 		StringBuilder s = new StringBuilder();
-		s.AppendLine("scene: " + Application.loadedLevelName + "  time: " + Time.time.ToString("F1", CultureInfo.InvariantCulture) + "  timeScale: " + Time.timeScale);
+		s.AppendLine("scene: " + Application.loadedLevelName + "  time: " + Time.time.ToString("F1", CultureInfo.InvariantCulture) + "  timeScale: " + Time.timeScale.ToString(CultureInfo.InvariantCulture) + "  volume: " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
 		foreach (GameObject go in Runtime.objects)
 		{
 			if (!go.activeInHierarchy) continue;
