@@ -156,15 +156,13 @@ public static class Host
 		}
 	}
 
-	static string Vec(Vector3 v) { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", v.x, v.y, v.z); }
-
 	/// <summary>Where an active object of the 3D world stands, how it is turned and, with a body, how it moves.</summary>
 	static void Look(string name)
 	{
 		GameObject go = GameObject.Find(name);
 		if (go == null) { Emit("nothing called " + name + " is on the screen"); return; }
-		string line = name + " at " + Vec(go.transform.position) + " turned " + Vec(go.transform.eulerAngles);
-		if (go.rigidbody != null) line += " moving " + Vec(go.rigidbody.velocity);
+		string line = name + " at " + go.transform.position + " turned " + go.transform.eulerAngles;
+		if (go.rigidbody != null) line += " moving " + go.rigidbody.velocity;
 		Flush();
 		Print(line);
 	}

@@ -51,7 +51,7 @@ namespace UnityEngine
 			float m = d.magnitude;
 			return m <= maxStep || m == 0 ? b : a + d / m * maxStep;
 		}
-		public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
+		public override string ToString() { return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 
 	public struct Quaternion
