@@ -64,9 +64,8 @@ public class zombiehit : MonoBehaviour {
 
 		distance = Vector3.Distance( transform.position, destination.transform.position);
 		if(  distance <=1.75f){
-			// This tests i != j, not i < j. A heavy bullet can push i past j, and then this branch
-			// still runs; zombieattack does nothing once bullethit is set.
-			if(i != j)
+			// A heavy bullet can push i past j, so a dead zombie is i >= j.
+			if(i < j)
 			{
 				zombieattack();
 				JControlledCar.hurteffect.gameObject.SetActive(true);
@@ -76,6 +75,8 @@ public class zombiehit : MonoBehaviour {
 				JControlledCar.hurteffect.gameObject.SetActive(false);
 			}
 		}
+		else if(!bullethit)
+			GetComponent<MineBotAI>().enabled=true;
 		
 	}
 
@@ -146,9 +147,7 @@ public class zombiehit : MonoBehaviour {
 								animat.Stop ();
 								StartCoroutine (deadanimation ());
 								JControlledCar.amount+=100;
-								// Adds the session count before incrementing it. A saved 10 with
-								// zombieskilled 3 becomes 13, and zombieskilled becomes 4.
-								PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+JControlledCar.zombieskilled);
+								PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 								JControlledCar.zombieskilled++;
 								JControlledCar.totalzombieskilled++;
 								
@@ -162,8 +161,7 @@ public class zombiehit : MonoBehaviour {
 				}
 
 
-		// This bullet adds one hit and never pays money or kill stats. Without the bullethit
-		// guard, every hit from it at or past j restarts deadanimation.
+		// This bullet adds one hit and never pays money or kill stats.
 		if (col.gameObject.name == "AS_Bullet(Clone)") {
 
 						print ("shots" + i);
@@ -175,7 +173,7 @@ public class zombiehit : MonoBehaviour {
 			
 								
 						}
-						if (j <= i) {
+						if (j <= i && bullethit == false) {
 								bullethit = true;
 								animat.Stop ();
 								StartCoroutine (deadanimation ());
@@ -206,7 +204,7 @@ public class zombiehit : MonoBehaviour {
 				animat.Stop ();
 				StartCoroutine (deadanimation ());
 				JControlledCar.amount+=100;
-				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+JControlledCar.zombieskilled);
+				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;
 				JControlledCar.totalzombieskilled++;
 				
@@ -232,7 +230,7 @@ public class zombiehit : MonoBehaviour {
 				animat.Stop ();
 				StartCoroutine (deadanimation ());
 				JControlledCar.amount+=100;
-				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+JControlledCar.zombieskilled);
+				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;
 				JControlledCar.totalzombieskilled++;
 				
@@ -258,7 +256,7 @@ public class zombiehit : MonoBehaviour {
 				animat.Stop ();
 				StartCoroutine (deadanimation ());
 				JControlledCar.amount+=100;
-				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+JControlledCar.zombieskilled);
+				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;
 				JControlledCar.totalzombieskilled++;
 				
@@ -284,7 +282,7 @@ public class zombiehit : MonoBehaviour {
 				animat.Stop ();
 				StartCoroutine (deadanimation ());
 				JControlledCar.amount+=100;
-				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+JControlledCar.zombieskilled);
+				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;
 				JControlledCar.totalzombieskilled++;
 				
@@ -311,7 +309,7 @@ public class zombiehit : MonoBehaviour {
 				animat.Stop ();
 				StartCoroutine (deadanimation ());
 				JControlledCar.amount+=100;
-				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+JControlledCar.zombieskilled);
+				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;
 				JControlledCar.totalzombieskilled++;
 				

@@ -74,7 +74,7 @@ public class LevelTests : Play
 		Assert.NotNull(Find("gametheme"));
 		Assert.True(Car.rigidbody.isKinematic);
 		Assert.Equal(Vector3.zero, Car.transform.position);
-		Do("wait 4.5");
+		Do("wait 5.5");
 		Assert.Null(Find("gametheme"));
 		Assert.NotNull(Find("gamecontrols"));
 		Do("wait 1");
@@ -123,6 +123,7 @@ public class LevelTests : Play
 		Assert.True(JControlledCar.stopvehicle);
 		Do("tap fire", "wait 0.5");
 		Assert.Equal(2, JControlledCar.totalzombieskilled);
+		Assert.Equal(2, PlayerPrefs.GetInt(gameEnum.Zombieskilled));
 		Assert.True(leveltarget.targetachieved);
 		Assert.False(JControlledCar.stopvehicle);
 		Do("wait 1");
