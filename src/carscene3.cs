@@ -87,11 +87,8 @@ public class carscene3 : MonoBehaviour {
      
     if ((levelcomplete==false) && (levelfail==false)){
       gametime += Time.deltaTime;
-      int d=0;
-      if (gametime>59 ){
-        d++;
-        gametime=0;}
-      gtext.text=("TIME :" + d + ":" + (gametime).ToString("F0"));
+      int d=Mathf.RoundToInt(gametime);
+      gtext.text=("TIME :" + d/60 + ":" + d%60);
     }
     
     //to check that car is in game or not (change kinematik  to true)
@@ -146,6 +143,7 @@ public class carscene3 : MonoBehaviour {
      
    
    notchecked=false;
+   gametime=0;
    reset = false;
        levelfail = false;
    

@@ -97,6 +97,7 @@ public class KitTests : Play
 		Assert.Equal(0, Time.timeScale);
 		Do("tap Retry", "wait 0.1");
 		Assert.Equal(1, Time.timeScale);
+		Assert.Equal("TIME :0:0", Find("gtext").guiText.text);
 		Assert.Equal(-11, car.position.x, 1);
 		Assert.True(car.position.z < 1);
 		Do("axis Vertical 1");
@@ -114,6 +115,8 @@ public class KitTests : Play
 	{
 		Start("carscene3");
 		Transform car = Find("car").transform;
+		Do("wait 61");
+		Assert.Equal("TIME :1:1", Find("gtext").guiText.text);
 		Do("axis Vertical 1", "wait 3", "tap RESET");
 		Assert.Equal(0, car.position.z, 1);
 		Do("tap HOME", "wait 0.1");

@@ -134,6 +134,7 @@ namespace UnityEngine
 			return a + d * Clamp01(t);
 		}
 		public static int CeilToInt(float v) { return (int)Math.Ceiling(v); }
+		public static int RoundToInt(float v) { return (int)Math.Round(v); }
 	}
 
 	public struct Color
