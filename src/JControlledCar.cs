@@ -165,13 +165,14 @@ public class JControlledCar : JCar
 		}
 	}
 	/// <summary>
-	/// The theme shows for 5 s of scaled time, and the level-1 car stays kinematic until it is
-	/// deactivated. The follow timer is reset only after that.
+	/// The theme shows for 5 s of scaled time and fades out over 1 s; the level-1 car stays
+	/// kinematic until it is deactivated. The follow timer is reset only after that.
 	/// </summary>
 	IEnumerator waitfortheme(){
 		gametheme.gameObject.SetActive(true);
 		yield return new WaitForSeconds(5f);
 		iTween.FadeTo(gametheme.gameObject, iTween.Hash("alpha", 0,"time",1, "delay",0, "easetype", "easeincubic" ));
+		yield return new WaitForSeconds(1f);
 		gametheme.gameObject.SetActive(false);
 		newsmoothfollow.ResetTimer();
 		StartCoroutine(wairfortilt());
