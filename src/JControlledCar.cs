@@ -62,10 +62,10 @@ public class JControlledCar : JCar
 	/// inactive objects.
 	/// </summary>
 	void Awake(){
-		hurteffect=(GameObject.Find("hurteffect")as GameObject).guiTexture;
+		hurteffect=GameObject.Find("hurteffect").guiTexture;
 		hurteffect.guiTexture.pixelInset=new Rect(0,0,Screen.width,Screen.height);
 		hurteffect.gameObject.SetActive(false);
-		playerwithgun=GameObject.Find("Sphere1")as GameObject;
+		playerwithgun=GameObject.Find("Sphere1");
 		amount=0;
 		// Level number is read from the scene name after its first five characters, so "level3"
 		// gives 3; any other name format makes int.Parse throw.
@@ -73,47 +73,47 @@ public class JControlledCar : JCar
 		isstarted=false;
 		//================the health bar==============//
 		heathbarwidth=Screen.height/5;
-		healthbar=(GameObject.Find("Health")as GameObject).guiTexture;
-		healthtext=(GameObject.Find("Healthtext")as GameObject).guiText;
+		healthbar=GameObject.Find("Health").guiTexture;
+		healthtext=GameObject.Find("Healthtext").guiText;
 		healthtext.fontSize=Screen.height/21;
 		
 		//=============pause menu================//
-		pausebg=(GameObject.Find("pausescreen")as GameObject).guiTexture;
+		pausebg=GameObject.Find("pausescreen").guiTexture;
 		// Fills ydashval and zval from the texture's authored size, so it must run before the
 		// pixelInset line that divides by them.
 		buttoncalculations(pausebg.pixelInset.width,pausebg.pixelInset.height,1280f,720f);		
 		pausebg.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 		pausebg.gameObject.SetActive(false);
-		alertimage=(GameObject.Find("Alertimage")as GameObject).guiTexture;
+		alertimage=GameObject.Find("Alertimage").guiTexture;
 		buttoncalculations(alertimage.pixelInset.width,alertimage.pixelInset.height,1280f,720f);
 		alertimage.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 		alertimage.gameObject.SetActive(false);
 		pause=Resources.Load("playarea/pause")as Texture2D;
 		healthbarimage=Resources.Load("health")as Texture2D;
 		healthbar.gameObject.SetActive(false);
-		guncamera=GameObject.Find("guncamera")as GameObject;
-		targetcircle=(GameObject.Find("targetcircle")as GameObject).guiTexture;
+		guncamera=GameObject.Find("guncamera");
+		targetcircle=GameObject.Find("targetcircle").guiTexture;
 		targetcircle.gameObject.SetActive(false);	
-		levelclear=(GameObject.Find("levelcomplete")as GameObject).guiText;
+		levelclear=GameObject.Find("levelcomplete").guiText;
 		levelclear.gameObject.SetActive(false);
 		isreverse=false;
-		reverse=(GameObject.Find("Reverse")as GameObject).guiTexture;
+		reverse=GameObject.Find("Reverse").guiTexture;
 		reverse.pixelInset=new Rect(0,0,Screen.width/2,Screen.width/3);
-		spawn1=GameObject.Find("spawnpoint1")as GameObject;
+		spawn1=GameObject.Find("spawnpoint1");
 		spawn1.SetActive(false);
-		spawn2=GameObject.Find("spawnpoint2")as GameObject;
+		spawn2=GameObject.Find("spawnpoint2");
 		spawn2.SetActive(false);
-		spawn3=GameObject.Find("spawnpoint3")as GameObject;
+		spawn3=GameObject.Find("spawnpoint3");
 		spawn3.SetActive(false);
-		spawn4=GameObject.Find("spawnpoint4")as GameObject;
+		spawn4=GameObject.Find("spawnpoint4");
 		spawn4.SetActive(false);
-		spawn5=GameObject.Find("spawnpoint5")as GameObject;
+		spawn5=GameObject.Find("spawnpoint5");
 		spawn5.SetActive(false);
 		stopvehicle=false;
 
-		gun=GameObject.Find("Sphere1")as GameObject;
+		gun=GameObject.Find("Sphere1");
 		gun.GetComponent<shoot>().enabled=false;
-		hidecontrols=GameObject.Find("Hidecontrols")as GameObject;
+		hidecontrols=GameObject.Find("Hidecontrols");
 		hidecontrols.gameObject.SetActive(false);
 		
 		zombieskilled=0;
@@ -126,38 +126,38 @@ public class JControlledCar : JCar
 		// Tutorial prompts are looked up only on level 1 and stay null on other levels, so every
 		// use of them must stay behind a currentlevel==1 check.
 		if(currentlevel==1){
-			gametheme=(GameObject.Find("gametheme")as GameObject).guiTexture;
+			gametheme=GameObject.Find("gametheme").guiTexture;
 			buttoncalculations(gametheme.pixelInset.width,gametheme.pixelInset.height,1280f,720f);		
 			gametheme.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 			gametheme.gameObject.SetActive(false);
-			tiltcontrol=(GameObject.Find("gamecontrols")as GameObject).guiTexture;
+			tiltcontrol=GameObject.Find("gamecontrols").guiTexture;
 			buttoncalculations(tiltcontrol.pixelInset.width,tiltcontrol.pixelInset.height,1280f,720f);		
 			tiltcontrol.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 			tiltcontrol.gameObject.SetActive(false);
-			tapzoom=(GameObject.Find("tapzoom")as GameObject).guiTexture;
+			tapzoom=GameObject.Find("tapzoom").guiTexture;
 			buttoncalculations(tapzoom.pixelInset.width,tapzoom.pixelInset.height,1280f,720f);		
 			tapzoom.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 			tapzoom.gameObject.SetActive(false);
-			tapshoot=(GameObject.Find("tapshoot")as GameObject).guiTexture;
+			tapshoot=GameObject.Find("tapshoot").guiTexture;
 			buttoncalculations(tapshoot.pixelInset.width,tapshoot.pixelInset.height,1280f,720f);		
 			tapshoot.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 			tapshoot.gameObject.SetActive(false);
-			welldone=(GameObject.Find("welldone")as GameObject).guiTexture;
+			welldone=GameObject.Find("welldone").guiTexture;
 			buttoncalculations(welldone.pixelInset.width,welldone.pixelInset.height,1280f,720f);		
 			welldone.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 			welldone.gameObject.SetActive(false);
-			destoyproceed=(GameObject.Find("destroyit")as GameObject).guiTexture;
+			destoyproceed=GameObject.Find("destroyit").guiTexture;
 			buttoncalculations(destoyproceed.pixelInset.width,destoyproceed.pixelInset.height,1280f,720f);		
 			destoyproceed.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 			destoyproceed.gameObject.SetActive(false);
-			stopproceed=(GameObject.Find("shootnow")as GameObject).guiTexture;
+			stopproceed=GameObject.Find("shootnow").guiTexture;
 			buttoncalculations(stopproceed.pixelInset.width,stopproceed.pixelInset.height,1280f,720f);		
 			stopproceed.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 			stopproceed.gameObject.SetActive(false);
 			// Starts the intro chain: theme splash, then the tilt prompt.
 			StartCoroutine(	waitfortheme());
 		}else{
-			gametheme=(GameObject.Find("gametheme")as GameObject).guiTexture;
+			gametheme=GameObject.Find("gametheme").guiTexture;
 			gametheme.gameObject.SetActive(false);
 		}
 		if(currentlevel==7){
