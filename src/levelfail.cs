@@ -118,40 +118,40 @@ public class levelfail : MonoBehaviour
 		background.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 		rateUs = GameObject.Find("rate").guiTexture;
 		buttoncalculations(rateUs.pixelInset.width, rateUs.pixelInset.height, 1280f, 720f);
-		rateUs.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		rateUs.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		title = GameObject.Find("title").guiTexture;
 		buttoncalculations(title.pixelInset.width, title.pixelInset.height, 1280f, 720f);
-		title.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		title.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		next = GameObject.Find("nextlevel").guiTexture;
 		buttoncalculations(next.pixelInset.width, next.pixelInset.height, 1280f, 720f);
-		next.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		next.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		home = GameObject.Find("home").guiTexture;
 		buttoncalculations(home.pixelInset.width, home.pixelInset.height, 1280f, 720f);
-		home.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		home.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		mgames = GameObject.Find("mgames").guiTexture;
 		buttoncalculations(mgames.pixelInset.width, mgames.pixelInset.height, 1280f, 720f);
-		mgames.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		mgames.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		retry = GameObject.Find("retry").guiTexture;
 		buttoncalculations(retry.pixelInset.width, retry.pixelInset.height, 1280f, 720f);
-		retry.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		retry.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		fb = GameObject.Find("fb").guiTexture;
 		buttoncalculations(fb.pixelInset.width, fb.pixelInset.height, 1280f, 720f);
-		fb.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		fb.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		scoretxt = GameObject.Find("score").guiTexture;
 		buttoncalculations(scoretxt.pixelInset.width, scoretxt.pixelInset.height, 1280f, 720f);
-		scoretxt.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		scoretxt.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		totalscoretxt = GameObject.Find("totalscore").guiTexture;
 		buttoncalculations(totalscoretxt.pixelInset.width, totalscoretxt.pixelInset.height, 1280f, 720f);
-		totalscoretxt.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		totalscoretxt.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		lboard = GameObject.Find("lBorad").guiTexture;
 		buttoncalculations(lboard.pixelInset.width, lboard.pixelInset.height, 1280f, 720f);
-		lboard.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		lboard.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		google = GameObject.Find("text").guiTexture;
 		buttoncalculations(google.pixelInset.width, google.pixelInset.height, 1280f, 720f);
-		google.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		google.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		achiev = GameObject.Find("Achievements").guiTexture;
 		buttoncalculations(achiev.pixelInset.width, achiev.pixelInset.height, 1280f, 720f);
-		achiev.pixelInset = new Rect(0f, 0f, (float)Screen.width / ydashval, (float)Screen.width / zval);
+		achiev.pixelInset = new Rect(0f, 0f, Screen.width / ydashval, Screen.width / zval);
 		iTween.MoveTo(background.gameObject, iTween.Hash("y", 0, "time", 0.9f, "delay", 0, "easetype", "easeOutElastic"));
 		iTween.FadeTo(title.gameObject, iTween.Hash("alpha", 1, "time", 1, "delay", 1, "easetype", "easeincubic"));
 		iTween.MoveTo(title.gameObject, iTween.Hash("y", 0.6, "time", 1, "delay", 1, "easetype", "easeOutElastic"));
@@ -179,7 +179,7 @@ public class levelfail : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown(0))
 		{
-			MovementControl((Vector2)Input.mousePosition);
+			MovementControl(Input.mousePosition);
 		}
 	}
 
@@ -201,23 +201,23 @@ public class levelfail : MonoBehaviour
 
 	private void MovementControl(Vector2 position)
 	{
-		if (((GUIElement)home).GetScreenRect().Contains(position))
+		if (home.GetScreenRect().Contains(position))
 		{
 			iTween.ScaleTo(home.gameObject, iTween.Hash("x", -0.01, "y", -0.01f, "time", 1f, "easetype", "easeOutElastic"));
 			Invoke("homecall", 1.1f);
 		}
-		if (((GUIElement)mgames).GetScreenRect().Contains(position))
+		if (mgames.GetScreenRect().Contains(position))
 		{
 			iTween.ScaleTo(mgames.gameObject, iTween.Hash("x", -0.01, "y", -0.01f, "time", 1f, "easetype", "easeOutElastic"));
 			Invoke("mgamescall", 1.1f);
 			PromiseAdsManager.Instance.ShowMoreGamesNew();
 		}
-		if (((GUIElement)retry).GetScreenRect().Contains(position))
+		if (retry.GetScreenRect().Contains(position))
 		{
 			iTween.ScaleTo(retry.gameObject, iTween.Hash("x", -0.01, "y", -0.01f, "time", 1f, "easetype", "easeOutElastic"));
 			Invoke("retrycall", 1.1f);
 		}
-		if (((GUIElement)next).GetScreenRect().Contains(position))
+		if (next.GetScreenRect().Contains(position))
 		{
 		}
 	}
