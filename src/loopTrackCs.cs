@@ -45,14 +45,14 @@ public class loopTrackCs : MonoBehaviour
 
 	private void Update()
 	{
-		float num = car.transform.position.z - 150f;
-		if (!bool1 && bool3 && num >= TrackGroup2[tnum0].transform.position.z - limitToCreatTrack)
+		float behindCarZ = car.transform.position.z - 150f;
+		if (!bool1 && bool3 && behindCarZ >= TrackGroup2[tnum0].transform.position.z - limitToCreatTrack)
 		{
 			TrackGroup2[tnum1].transform.position = new Vector3(TrackGroup2[tnum0].transform.position.x, TrackGroup2[tnum0].transform.position.y, TrackGroup2[tnum0].transform.position.z + tempLength);
 			bool2 = true;
 			bool3 = false;
 		}
-		if (bool2 && num >= TrackGroup2[tnum1].transform.position.z - limitToCreatTrack)
+		if (bool2 && behindCarZ >= TrackGroup2[tnum1].transform.position.z - limitToCreatTrack)
 		{
 			TrackGroup2[tnum0].transform.position = new Vector3(TrackGroup2[tnum1].transform.position.x, TrackGroup2[tnum1].transform.position.y, TrackGroup2[tnum1].transform.position.z + tempLength);
 			bool3 = true;
